@@ -1,0 +1,11 @@
+using System;
+using System.Windows.Forms;
+namespace MiniCompiler
+{
+    /// <summary>
+    /// An EventHandler delegate to catch errors.
+    /// </summary>
+    /// <param name="sender">The object that raised the error.</param>
+    /// <param name="e">The ErrorEventArgs instance for this delegate.</param>
+    public delegate void ErrorEventHandler(object sender, ErrorEventArgs e);
+}
