@@ -24,7 +24,7 @@ namespace Build.Tests
                     "#include <nds.h>\n#include <maxmod9.h>\n#include \"soundbank.h\"\n#include \"soundbank_bin.h\"\n#include <stdio.h>\n"
                     + " touchPosition Stylus;  PrintConsole topScreen; PrintConsole bottomScreen;  "
                     + "int main(void) {  consoleDemoInit();  swiWaitForVBlank(); mmInitDefaultMem((mm_addr)soundbank_bin); ",
-                    File.ReadAllText(Path.Combine(directory, path)));
+                    File.ReadAllText(path));
             }
             finally
             {
