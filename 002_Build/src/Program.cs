@@ -50,7 +50,7 @@ namespace Build
 
         private static void start3D(int sizex, int sizey)
         {
-            strin = strin + "videoSetMode(MODE_0_3D); vramSetBankA(VRAM_A_MAIN_BG_0x06000000);  consoleInit(&topScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, false, true);  consoleInit(&bottomScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, false, true); ";
+            strin = strin + "videoSetMode(MODE_0_3D); vramSetBankA(VRAM_A_MAIN_BG_0x06000000);  consoleInit(&topScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, true, true);  consoleInit(&bottomScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, false, true); ";
         }
 
         private static void createform(string roomname)
@@ -159,7 +159,7 @@ namespace Build
 
         private static void String(string name, string value)
         {
-            strin = strin + "int " + name + " =  " + '"' + value + '"' + "; ";
+            strin = strin + "char* " + name + " =  " + '"' + value + '"' + "; ";
         }
 
         private static void String(string name, string type, string value)
