@@ -11,33 +11,33 @@ namespace Build
         /// Shared C source buffer. Every helper only appends to it, so the call order decides the
         /// order of the generated statements, and nothing is ever removed.
         /// </summary>
-        private static string strin = "#include <nds.h>\n#include <maxmod9.h>\n#include \"soundbank.h\"\n#include \"soundbank_bin.h\"\n#include <stdio.h>\n touchPosition Stylus;  PrintConsole topScreen; PrintConsole bottomScreen;  ";
+        private static string source = "#include <nds.h>\n#include <maxmod9.h>\n#include \"soundbank.h\"\n#include \"soundbank_bin.h\"\n#include <stdio.h>\n touchPosition Stylus;  PrintConsole topScreen; PrintConsole bottomScreen;  ";
 
         private static void Main(string[] args)
         {
-            strin = strin + "int main(void) {  consoleDemoInit();  swiWaitForVBlank(); mmInitDefaultMem((mm_addr)soundbank_bin); ";
+            source = source + "int main(void) {  consoleDemoInit();  swiWaitForVBlank(); mmInitDefaultMem((mm_addr)soundbank_bin); ";
             // Writes the whole buffer over the template file at a fixed absolute path. Only the
             // header and the main() opening are in it, because Main calls no other helper first.
-            File.WriteAllText("C:\\DSAppStudio\\Temp\\source\\template.c", strin);
+            File.WriteAllText("C:\\DSAppStudio\\Temp\\source\\template.c", source);
         }
 
         private static void displayvar(int x, int y, string text, string screen)
         {
             // The escape sequence puts the cursor at row y and column x, so y comes first. %04i
             // zero-pads the value to four digits, for example 7 prints as 0007.
-            strin = strin + " consoleSelect(&" + screen + "Screen); iprintf(" + quote + "\u001b[" + y + ";" + x + "H%04i" + quote + "," + text + ");";
+            source = source + " consoleSelect(&" + screen + "Screen); iprintf(" + quote + "\u001b[" + y + ";" + x + "H%04i" + quote + "," + text + ");";
         }
 
         private static void say(int x, int y, string text, string screen)
         {
             // The text goes straight into a C string literal. A quote, backslash or percent sign
             // in it changes the generated C.
-            strin = strin + " consoleSelect(&" + screen + "Screen); iprintf(" + quote + "\u001b[" + y + ";" + x + "H" + text + quote + ");";
+            source = source + " consoleSelect(&" + screen + "Screen); iprintf(" + quote + "\u001b[" + y + ";" + x + "H" + text + quote + ");";
         }
 
         private static void say(string text)
         {
-            strin = strin + " consoleSelect(&bottomScreen); iprintf(" + quote + text + quote + ");";
+            source = source + " consoleSelect(&bottomScreen); iprintf(" + quote + text + quote + ");";
         }
 
         private static void start2D(int sizex, int sizey)
@@ -45,81 +45,81 @@ namespace Build
             // The two consoles differ only in the fifth boolean. BgSize_T_ is built from the
             // numbers, so sizex=256 and sizey=256 give BgSize_T_256x256, and it has to name an
             // existing constant.
-            strin = strin + "videoSetMode(MODE_5_2D); vramSetBankA(VRAM_A_MAIN_BG_0x06000000); consoleInit(&topScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, true, true);  consoleInit(&bottomScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, false, true);  ";
+            source = source + "videoSetMode(MODE_5_2D); vramSetBankA(VRAM_A_MAIN_BG_0x06000000); consoleInit(&topScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, true, true);  consoleInit(&bottomScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, false, true);  ";
         }
 
         private static void start3D(int sizex, int sizey)
         {
-            strin = strin + "videoSetMode(MODE_0_3D); vramSetBankA(VRAM_A_MAIN_BG_0x06000000);  consoleInit(&topScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, true, true);  consoleInit(&bottomScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, false, true); ";
+            source = source + "videoSetMode(MODE_0_3D); vramSetBankA(VRAM_A_MAIN_BG_0x06000000);  consoleInit(&topScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, true, true);  consoleInit(&bottomScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, false, true); ";
         }
 
         private static void createform(string roomname)
         {
-            strin = strin + "int " + roomname + "(void){";
+            source = source + "int " + roomname + "(void){";
         }
 
         private static void startform(string roomname)
         {
-            strin = strin + roomname + "();";
+            source = source + roomname + "();";
         }
 
         private static void clear()
         {
-            strin = strin + "consoleClear();";
+            source = source + "consoleClear();";
         }
 
         private static void wait()
         {
-            strin = strin + "while(1) {}";
+            source = source + "while(1) {}";
         }
 
         private static void endif()
         {
-            strin = strin + "}";
+            source = source + "}";
         }
 
         private static void loop()
         {
-            strin = strin + "while(1) {";
+            source = source + "while(1) {";
         }
 
         private static void endloop()
         {
-            strin = strin + "}";
+            source = source + "}";
         }
 
         private static void function(string name)
         {
-            strin = strin + "int " + name + "() {";
+            source = source + "int " + name + "() {";
         }
 
         private static void endfunction()
         {
-            strin = strin + "}";
+            source = source + "}";
         }
 
         private static void runfunction(string name)
         {
-            strin = strin + name + "();";
+            source = source + name + "();";
         }
 
         private static void ifbuttonpressed(string button)
         {
             // Every button check calls scanKeys first, so keysDown and keysHeld report the current
             // frame. The open brace needs a later endif.
-            strin = strin + "scanKeys(); touchRead(&Stylus);  if ( keysDown() & KEY_" + button + "){  ";
+            source = source + "scanKeys(); touchRead(&Stylus);  if ( keysDown() & KEY_" + button + "){  ";
         }
 
         private static void ifbuttonheld(string button)
         {
-            strin = strin + "scanKeys(); touchRead(&Stylus);  if ( keysHeld() & KEY_" + button + "){  ";
+            source = source + "scanKeys(); touchRead(&Stylus);  if ( keysHeld() & KEY_" + button + "){  ";
         }
 
         private static void ifstyluspressed(int x, int y)
         {
             // This matches only an exact pixel, so px and py must both equal the given values on
             // the frame of the press.
-            strin = strin + " scanKeys(); touchRead(&Stylus);  if(Stylus.px == " + x + " && Stylus.py == " + y + " && keysDown() & KEY_TOUCH){  ";
+            source = source + " scanKeys(); touchRead(&Stylus);  if(Stylus.px == " + x + " && Stylus.py == " + y + " && keysDown() & KEY_TOUCH){  ";
         }
 
         private static void drawbackground(int index, int layer, string name)
@@ -127,51 +127,51 @@ namespace Build
             // The copy is 256*256 bytes, one byte per pixel for an 8-bit 256x256 bitmap. The
             // palette copy is 256*2 bytes, two bytes per entry. Each index declares a separate bg
             // variable, so a repeated index in one scope declares it twice.
-            strin = strin + "  int bg" + index + " = bgInit(" + layer + ", BgType_Bmp8, BgSize_B8_256x256, 0,0); dmaCopy(" + name + "Bitmap, bgGetGfxPtr(bg" + index + "), 256*256); dmaCopy(" + name + "Pal, BG_PALETTE, 256*2); ";
+            source = source + "  int bg" + index + " = bgInit(" + layer + ", BgType_Bmp8, BgSize_B8_256x256, 0,0); dmaCopy(" + name + "Bitmap, bgGetGfxPtr(bg" + index + "), 256*256); dmaCopy(" + name + "Pal, BG_PALETTE, 256*2); ";
         }
 
         private static void ifstyluspressed()
         {
-            strin = strin + " scanKeys(); touchRead(&Stylus);  if(keysDown() & KEY_TOUCH){  ";
+            source = source + " scanKeys(); touchRead(&Stylus);  if(keysDown() & KEY_TOUCH){  ";
         }
 
         private static void ifstylusheld()
         {
-            strin = strin + " scanKeys(); touchRead(&Stylus);  if(keysHeld() & KEY_TOUCH){  ";
+            source = source + " scanKeys(); touchRead(&Stylus);  if(keysHeld() & KEY_TOUCH){  ";
         }
 
         private static void ifstylusheld(int x, int y)
         {
-            strin = strin + " scanKeys(); touchRead(&Stylus);  if(Stylus.px == " + x + " && Stylus.py == " + y + " && keysHeld() & KEY_TOUCH){  ";
+            source = source + " scanKeys(); touchRead(&Stylus);  if(Stylus.px == " + x + " && Stylus.py == " + y + " && keysHeld() & KEY_TOUCH){  ";
         }
 
         private static void Int(string name, int value)
         {
-            strin = strin + "int " + name + " = " + value + "; ";
+            source = source + "int " + name + " = " + value + "; ";
         }
 
         private static void Int(string name, string type, int value)
         {
             // The type argument is placed between the name and the value, so it must supply the
             // operator, for example "=".
-            strin = strin + name + type + " " + value + "; ";
+            source = source + name + type + " " + value + "; ";
         }
 
         private static void String(string name, string value)
         {
-            strin = strin + "char* " + name + " =  " + '"' + value + '"' + "; ";
+            source = source + "char* " + name + " =  " + '"' + value + '"' + "; ";
         }
 
         private static void String(string name, string type, string value)
         {
-            strin = strin + name + type + " " + '"' + value + '"' + "; ";
+            source = source + name + type + " " + '"' + value + '"' + "; ";
         }
 
         private static void playsound(string name)
         {
             // This assumes a variable named after the effect plus "2" has already been declared in
             // the generated C.
-            strin = strin + " " + name + "2 = mmEffectEx(&" + name + "); ";
+            source = source + " " + name + "2 = mmEffectEx(&" + name + "); ";
         }
     }
 }
