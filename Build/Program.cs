@@ -21,11 +21,11 @@ namespace Build
             File.WriteAllText("C:\\DSAppStudio\\Temp\\source\\template.c", source);
         }
 
-        private static void displayvar(int x, int y, string text, string screen)
+        private static void displayvar(int x, int y, string variable, string screen)
         {
             // The escape sequence puts the cursor at row y and column x, so y comes first. %04i
             // zero-pads the value to four digits, for example 7 prints as 0007.
-            source = source + " consoleSelect(&" + screen + "Screen); iprintf(" + quote + "\u001b[" + y + ";" + x + "H%04i" + quote + "," + text + ");";
+            source = source + " consoleSelect(&" + screen + "Screen); iprintf(" + quote + "\u001b[" + y + ";" + x + "H%04i" + quote + "," + variable + ");";
         }
 
         private static void say(int x, int y, string text, string screen)
@@ -150,11 +150,10 @@ namespace Build
             source = source + "int " + name + " = " + value + "; ";
         }
 
-        private static void Int(string name, string type, int value)
+        private static void Int(string name, string assignmentOperator, int value)
         {
-            // The type argument is placed between the name and the value, so it must supply the
-            // operator, for example "=".
-            source = source + name + type + " " + value + "; ";
+            // The operator is placed between the name and the value, for example "=".
+            source = source + name + assignmentOperator + " " + value + "; ";
         }
 
         private static void String(string name, string value)
@@ -162,9 +161,9 @@ namespace Build
             source = source + "char* " + name + " =  " + '"' + value + '"' + "; ";
         }
 
-        private static void String(string name, string type, string value)
+        private static void String(string name, string assignmentOperator, string value)
         {
-            source = source + name + type + " " + '"' + value + '"' + "; ";
+            source = source + name + assignmentOperator + " " + '"' + value + '"' + "; ";
         }
 
         private static void playsound(string name)
