@@ -158,12 +158,12 @@ namespace Build
 
         private static void String(string name, string value)
         {
-            source = source + "char* " + name + " =  " + '"' + value + '"' + "; ";
+            source = source + "char* " + name + " =  " + quote + value + quote + "; ";
         }
 
         private static void String(string name, string assignmentOperator, string value)
         {
-            source = source + name + assignmentOperator + " " + '"' + value + '"' + "; ";
+            source = source + name + assignmentOperator + " " + quote + value + quote + "; ";
         }
 
         private static void playsound(string name)
