@@ -42,7 +42,7 @@ namespace Build
 
         private static void start2D(int sizex, int sizey)
         {
-            // The two consoles differ only in the fifth boolean. BgSize_T_ is built from the
+            // The two consoles differ only in the first boolean. BgSize_T_ is built from the
             // numbers, so sizex=256 and sizey=256 give BgSize_T_256x256, and it has to name an
             // existing constant.
             source = source + "videoSetMode(MODE_5_2D); vramSetBankA(VRAM_A_MAIN_BG_0x06000000); consoleInit(&topScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, true, true);  consoleInit(&bottomScreen, 3,BgType_Text4bpp, BgSize_T_" + sizex + "x" + sizey + ", 31, 0, false, true);  ";
